@@ -98,7 +98,7 @@ namespace Mobile.Business
             {
                 string flag = "登录不成功";
                 Mobile.Entity.Users users = PopulateFromReader(reader);
-                if (users == null)
+                if (users.ID == -1)
                 {
                     flag = "用户不存在";
                 }
