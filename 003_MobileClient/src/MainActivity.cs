@@ -13,7 +13,7 @@ namespace Mobile.Client
     {
         public ConnectionInfo connInfo;
         int count = 1;
-        private string ServerIP ="203.0.113.10";
+        private string ServerIP = Environment.GetEnvironmentVariable("MOBILE_SERVER") ?? "203.0.113.10";
         private int ServerPort = 3003;
         Connection newTcpConnection;
         Button connButton;

@@ -1,17 +1,20 @@
 using System;
 using System.IO;
 using System.Linq;
+using Android.Widget;
+using Mobile.Client;
 using Mobile.Business;
 using Mobile.Entity;
+using Mobile.Server;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Mobile.Tests
 {
-    public class StoreTests
+    public class JobTests
     {
-        public StoreTests()
+        public JobTests()
         {
             Environment.SetEnvironmentVariable("MOBILE_DB", "Data Source=" + Path.GetTempFileName());
         }
@@ -41,6 +44,28 @@ namespace Mobile.Tests
             Assert.Equal("登陆成功", DoUsers.Login("a", "1"));
             Assert.Equal("密码不正确", DoUsers.Login("a", "2"));
             Assert.Equal("用户不存在", DoUsers.Login("b", ""));
+        }
+
+        [Fact]
+        public void LoginThroughTheClient()
+        {
+            DoUsers.Save(new Users { Name = "a", PassWord = "1" });
+            Environment.SetEnvironmentVariable("MOBILE_SERVER", "127.0.0.1");
+            Program.Start();
+            MainActivity activity = new MainActivity();
+            activity.Launch();
+            TextView text = activity.FindViewById<TextView>(Resource.Id.mainText);
+            Button connect = activity.FindViewById<Button>(Resource.Id.ConnectButton);
+            Button login = activity.FindViewById<Button>(Resource.Id.MyButton);
+            activity.FindViewById<EditText>(Resource.Id.etUserName).Text = "a";
+            activity.FindViewById<EditText>(Resource.Id.etPassWord).Text = "1";
+            login.PerformClick();
+            Assert.EndsWith("请先连接服务器", text.Text);
+            connect.PerformClick();
+            Assert.Equal("连接成功", connect.Text);
+            Assert.False(connect.Enabled);
+            login.PerformClick();
+            Assert.EndsWith("登陆成功", text.Text);
         }
     }
 }
