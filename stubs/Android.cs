@@ -117,7 +117,8 @@ namespace Android.Net
     {
         public NetworkInfo GetNetworkInfo(ConnectivityType networkType)
         {
-            return new NetworkInfo { IsConnected = NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up && (networkType == ConnectivityType.Mobile ? n.NetworkInterfaceType == NetworkInterfaceType.Wwanpp : n.NetworkInterfaceType != NetworkInterfaceType.Loopback)) };
+            NetworkInterface[] found = NetworkInterface.GetAllNetworkInterfaces().Where(n => networkType == ConnectivityType.Mobile ? n.NetworkInterfaceType == NetworkInterfaceType.Wwanpp : n.NetworkInterfaceType != NetworkInterfaceType.Loopback).ToArray();
+            return found.Length == 0 ? null : new NetworkInfo { IsConnected = found.Any(n => n.OperationalStatus == OperationalStatus.Up) };
         }
     }
 }

@@ -46,7 +46,15 @@ namespace Mobile.Client
         private void connButton_Click(object sender, EventArgs e)
         {
             connInfo = new ConnectionInfo(ServerIP, ServerPort);
-            newTcpConnection =TCPConnection.GetConnection(connInfo, true);
+            try
+            {
+                newTcpConnection =TCPConnection.GetConnection(connInfo, true);
+            }
+            catch (Exception ex)
+            {
+                AppendMessage(ex.Message);
+                return;
+            }
            connButton.Text = "连接成功";
             connButton.Enabled = false;
             
@@ -65,7 +73,16 @@ namespace Mobile.Client
             user.Name = etUserName.Text;
             user.PassWord = etPassWord.Text;
 
-            ResMessage res =newTcpConnection.SendReceiveObject<ResMessage>("UserLogin", "ResLogin", 5000, user);
+            ResMessage res;
+            try
+            {
+                res =newTcpConnection.SendReceiveObject<ResMessage>("UserLogin", "ResLogin", 5000, user);
+            }
+            catch (Exception ex)
+            {
+                AppendMessage(ex.Message);
+                return;
+            }
             if (res.Message == "登陆成功")
             {
                 AppendMessage("登陆成功");
@@ -91,7 +108,7 @@ namespace Mobile.Client
         {
             string connName = "connectivity";
             ConnectivityManager connMan = (ConnectivityManager)GetSystemService(connName);
-            if (connMan.GetNetworkInfo(ConnectivityType.Mobile).IsConnected || connMan.GetNetworkInfo(ConnectivityType.Wifi).IsConnected)
+            if (connMan.GetNetworkInfo(ConnectivityType.Mobile)?.IsConnected == true || connMan.GetNetworkInfo(ConnectivityType.Wifi)?.IsConnected == true)
             {
                 return true;
             }

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Android.Widget;
 using Mobile.Client;
 using Mobile.Business;
@@ -66,6 +68,17 @@ namespace Mobile.Tests
             Assert.False(connect.Enabled);
             login.PerformClick();
             Assert.EndsWith("登陆成功", text.Text);
+            Environment.SetEnvironmentVariable("MOBILE_SERVER", "::1");
+            activity = new MainActivity();
+            activity.Launch();
+            connect = activity.FindViewById<Button>(Resource.Id.ConnectButton);
+            connect.PerformClick();
+            Assert.True(connect.Enabled);
+            TcpListener silent = new TcpListener(IPAddress.IPv6Loopback, 3003);
+            silent.Start();
+            connect.PerformClick();
+            activity.FindViewById<Button>(Resource.Id.MyButton).PerformClick();
+            silent.Stop();
         }
     }
 }
