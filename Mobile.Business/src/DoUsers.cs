@@ -116,7 +116,7 @@ namespace Mobile.Business
         /// <summary>
         /// 根据用户名获取用户
         /// </summary>
-        public static Mobile.Entity.Users GetByUserID(string userName)
+        public static Mobile.Entity.Users GetByUserName(string userName)
         {
             using (IDataReader reader = DBUsers.GetOneByUserName(userName))
             {

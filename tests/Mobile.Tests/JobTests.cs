@@ -30,7 +30,7 @@ namespace Mobile.Tests
             DoUsers.Save(new Users { Name = "b", PassWord = "2" });
             first.PassWord = "3";
             Assert.True(DoUsers.Save(first));
-            Assert.Equal("3", DoUsers.GetByUserID("a").PassWord);
+            Assert.Equal("3", DoUsers.GetByUserName("a").PassWord);
             Assert.Equal(new[] { "a", "b" }, DoUsers.GetAll().Select(u => u.Name));
             int itemCount;
             Assert.Equal("b", Assert.Single(DoUsers.GetPage(2, 1, out itemCount)).Name);
