@@ -28,10 +28,8 @@ namespace Mobile.Business
         }
         private static bool Create(Users users)
         {
-            int flag = 0;
-            flag = DBUsers.Create(users.Name, users.PassWord);
-            users.ID = flag;
-            return flag > 0;
+            users.ID = DBUsers.Create(users.Name, users.PassWord);
+            return users.ID > 0;
         }
         private static bool Update(Users users)
         {
@@ -84,7 +82,6 @@ namespace Mobile.Business
         }
         public static IList<Mobile.Entity.Users> GetPage(int pageNumber, int pageSize, out int itemCount)
         {
-            itemCount = 1;
             IDataReader reader = DBUsers.GetPage(pageNumber, pageSize, out itemCount);
             return LoadListFromReader(reader);
         }
