@@ -22,6 +22,7 @@ namespace Android.App
 
     public class Activity
     {
+        public const string ConnectivityService = "connectivity";
         readonly Dictionary<int, View> views = new Dictionary<int, View>();
 
         public void Launch()
@@ -58,7 +59,7 @@ namespace Android.App
 
         public object GetSystemService(string name)
         {
-            return name == "connectivity" ? new ConnectivityManager() : null;
+            return name == ConnectivityService ? new ConnectivityManager() : null;
         }
     }
 }

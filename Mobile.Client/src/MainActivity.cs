@@ -106,8 +106,7 @@ namespace Mobile.Client
 
         private bool NetConnected()
         {
-            string connName = "connectivity";
-            ConnectivityManager connMan = (ConnectivityManager)GetSystemService(connName);
+            ConnectivityManager connMan = (ConnectivityManager)GetSystemService(ConnectivityService);
             if (connMan.GetNetworkInfo(ConnectivityType.Mobile)?.IsConnected == true || connMan.GetNetworkInfo(ConnectivityType.Wifi)?.IsConnected == true)
             {
                 return true;
